@@ -1,5 +1,4 @@
-// Stand-in for the game Risk of Rain 2: chat, the sound engine, players and the events that the plug-in hooks.
-// Each event method runs the handlers hooked on it in On.RoR2 with a no-op original, since the game is not rebuilt.
+// Stand-in for the game: chat, sound engine, players, and events that run their On.RoR2 hooks with a no-op original.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
