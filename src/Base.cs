@@ -98,7 +98,10 @@ namespace SelmeTro
             {
                 Logger.LogDebug("OnLevelChanged");
                 CharacterMaster master = PlayerCharacterMasterController.instances[0].master;
-                LevelUp(master.gameObject);
+                if (body.master == master)
+                {
+                    LevelUp(master.gameObject);
+                }
 
                 orig(body);
             };

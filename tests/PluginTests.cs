@@ -75,6 +75,7 @@ public class PluginTests
         Other.OnTakeDamageServer(Report(null, Other, 100));
         new DeathRewards().OnKilledServer(Report(Other, Other));
         Other.master.OnItemAddedClient(default);
+        Other.OnLevelChanged();
         Exit(Other);
         new GlobalEventManager().OnPlayerCharacterDeath(Report(Body, Other), null);
     }));
